@@ -40,8 +40,8 @@ public class Plugin
 
     UIElement Under() => RootVisual.HitTest(new Rect(position.X, position.Y, 0, 0)).FirstOrDefault();
 
-    // To the element holding capture, else to the topmost one under the pointer; a handler's exception goes to
-    // Application.UnhandledException, and on unless handled.
+    // To the element holding capture, else to the topmost one under the pointer, which gets leave and enter in place
+    // of a move when it changes; a handler's exception goes to Application.UnhandledException, and on unless handled.
     void Send(UIElement element, string name)
     {
         try
