@@ -19,11 +19,16 @@ public class JobTests
     (double, double) At(string name) => (Canvas.GetLeft(Find(name)), Canvas.GetTop(Find(name)));
     string List => ((TextBlock)Find("CartList")).Text;
 
-    void Drag(double x, double y, double toX, double toY)
+    void Grab(double x, double y, double toX, double toY)
     {
         plugin.Move(x, y);
         plugin.Down();
         plugin.Move(toX, toY);
+    }
+
+    void Drag(double x, double y, double toX, double toY)
+    {
+        Grab(x, y, toX, toY);
         plugin.Up();
     }
 
@@ -49,9 +54,7 @@ public class JobTests
     [Fact]
     public void DragKeepsTheGrabOffsetAndDropsOutsideTheCart()
     {
-        plugin.Move(30, 30);
-        plugin.Down();
-        plugin.Move(300, 60);
+        Grab(30, 30, 300, 60);
         plugin.Move(310, 70);
         plugin.Up();
         plugin.Move(10, 280);
@@ -61,9 +64,7 @@ public class JobTests
     [Fact]
     public void CartIsGreyOnlyWhileADraggedCircleOverlapsIt()
     {
-        plugin.Move(45, 45);
-        plugin.Down();
-        plugin.Move(45, 175);
+        Grab(45, 45, 45, 175);
         Assert.Equal(Colors.LightGray, Fill("Cart"));
         plugin.Move(45, 45);
         Assert.Equal(Colors.Brown, Fill("Cart"));
