@@ -9,7 +9,7 @@ using Xunit;
 
 namespace CartTest.Tests;
 
-// The jobs of shared/JOBS.md through the plug-in; one class, so no two tests share the pointer capture at once.
+// What CartTest does, through the plug-in; one class, so no two tests share the pointer capture at once.
 public class JobTests
 {
     readonly Plugin plugin = new Plugin(new App());
